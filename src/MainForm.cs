@@ -7,6 +7,7 @@ using Microsoft.DirectX.Direct3D;
 namespace Nanoneer {
 	public partial class MainForm : Form {
 		const string version = "0.1";
+		Device device;
 
 		public MainForm() {
 			this.Width = 400;
