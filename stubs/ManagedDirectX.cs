@@ -13,7 +13,6 @@ namespace Microsoft.DirectX.Direct3D {
 	public enum SwapEffect { Discard }
 	public enum DeviceType { Hardware }
 	public enum CreateFlags { SoftwareVertexProcessing }
-	[Flags]
 	public enum ClearFlags { Target = 1 }
 
 	public class PresentParameters {

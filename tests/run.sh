@@ -5,7 +5,7 @@ check() { if eval "$2"; then passed=$((passed + 1)); else failed=$((failed + 1))
 
 mono bin/Debug/net48/Nanoneer.exe & pid=$!
 for i in $(seq 30); do
-	window=$(xdotool search --name '^Nanoneer v\.0\.1$' | head -1) && [ -n "$window" ] && break
+	window=$(xdotool search --name '^Nanoneer v\.0\.1$' | head -1); [ -n "$window" ] && break
 	sleep 0.5
 done
 check 'window "Nanoneer v.0.1" opens' '[ -n "$window" ]'
