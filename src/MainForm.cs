@@ -21,13 +21,13 @@ namespace Nanoneer {
 		/// <returns>Success status</returns>
 		public bool InitializeGraphics() {
 			try {
-				PresentParameters params_ = new PresentParameters();
+				PresentParameters presentParams = new PresentParameters();
 
-				params_.Windowed = true;
-				params_.SwapEffect = SwapEffect.Discard;
+				presentParams.Windowed = true;
+				presentParams.SwapEffect = SwapEffect.Discard;
 
 				device = new Device(0, DeviceType.Hardware, this,
-					CreateFlags.SoftwareVertexProcessing, params_);
+					CreateFlags.SoftwareVertexProcessing, presentParams);
 
 				return true;
 			} catch (DirectXException) {
